@@ -2,18 +2,10 @@ using System;
 using System.Windows;
 using ImageCompressor.Models.Settings;
 using ImageCompressor.Services;
-using ImageCompressor.Services.Database;
 using ImageCompressor.Views;
 using HandyControl.Controls;
 using System.IO;
 using ImageCompressor.Views.Drawer;
-using ImageCompressor.Services.TaskBarWidget.GamingMode;
-using ImageCompressor.Views.TaskbarWidget.GamingMode;
-using ImageCompressor.Utils;
-using HandyControl.Themes;
-using HandyControl.Data;
-using HandyControl.Tools;
-using ImageCompressor.ViewModels.Common;
 
 namespace ImageCompressor {
     public partial class App : System.Windows.Application {

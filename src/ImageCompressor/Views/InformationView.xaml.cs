@@ -7,10 +7,16 @@ namespace ImageCompressor.Views;
 public partial class InformationView
 {
         private readonly InformationViewModel _viewModel;
+        /// <summary>
+        /// Static so the view model can show the intro pages; it holds the last instance created.
+        /// </summary>
+        public static System.Windows.Controls.Frame? FrameOfInformation;
 
         public InformationView()
         {
                 InitializeComponent();
+
+                FrameOfInformation = InformationFrame;
 
                 _viewModel = new InformationViewModel();
                 DataContext = _viewModel;

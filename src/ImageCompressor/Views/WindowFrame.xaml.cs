@@ -1,7 +1,6 @@
 using System.Windows;
 using ImageCompressor.ViewModels;
 using ImageCompressor.ViewModels.Dialogs;
-using HandyControl.Data;
 using CommunityToolkit.Mvvm.Messaging;
 
 namespace ImageCompressor.Views;

@@ -28,4 +28,10 @@ internal partial class ReviewViewModel : ObservableObject
         // Unlike the feedback action, this closes the dialog itself.
         MainViewModel.PopUpDialog.Close();
     }
+
+    [RelayCommand]
+    private static void Later_Click()
+    {
+        MainViewModel.PopUpDialog?.Close();
+    }
 }

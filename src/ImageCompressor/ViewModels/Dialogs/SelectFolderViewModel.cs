@@ -54,7 +54,7 @@ internal partial class SelectFolderViewModel : ObservableObject
         SetCompressionFolderPathAndContinue(folderDialog.SelectedPath);
     }
 
-    private static string GetSelectedPath(SelectedFolder selectedFolder)
+    internal static string GetSelectedPath(SelectedFolder selectedFolder)
     {
         // Any value that is not listed falls back to Pictures.
         return selectedFolder switch

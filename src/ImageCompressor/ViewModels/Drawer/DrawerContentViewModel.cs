@@ -101,10 +101,15 @@ public partial class DrawerContentViewModel : ObservableObject
 
     /// <summary>
     /// Example: 200 KB down to 150 KB gives (200 - 150) / 200 * 100 = 25. If the original rounds to
-    /// 0 KB, the division throws DivideByZeroException. A larger output gives a negative value.
+    /// 0 KB, the result is 0. A larger output gives a negative value.
     /// </summary>
     private static decimal GetImageSizeDifferenceInPercentage(decimal originalImageSize, decimal compressedImageSize)
     {
+        if (originalImageSize == decimal.Zero)
+        {
+            return decimal.Zero;
+        }
+
         // Calculate difference in percentage and round to closest number
         return Math.Round((originalImageSize - compressedImageSize) / originalImageSize * 100);
     }
