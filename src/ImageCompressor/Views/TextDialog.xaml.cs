@@ -10,7 +10,7 @@ public partial class TextDialog
         /// <summary>
         /// Static so dialog content can reach the frame; each new TextDialog replaces it.
         /// </summary>
-        public static new Frame? DialogFrame;
+        public static Frame? DialogFrame;
 
         public TextDialog(object sourceFrame)
         {
