@@ -18,8 +18,7 @@ public partial class TextDialog
 
                 DialogFrame = TextDialogFrame;
 
-                var viewModel = new TextDialogViewModel();
-                this.DataContext = viewModel;
+                this.DataContext = new TextDialogViewModel();
 
                 // Whatever object is passed in is shown inside the dialog's own frame.
                 TextDialogFrame.Navigate(sourceFrame);

@@ -22,8 +22,7 @@ public partial class WindowFrame
                 Frame = MainFrame;
                 MainFrame.Focus();
 
-                var mv = new WindowFrameViewModel();
-                this.DataContext = mv;
+                this.DataContext = new WindowFrameViewModel();
 
                 this.WindowStartupLocation = WindowStartupLocation.CenterScreen;
                 // State changes can come from the buttons, double-clicking the title bar or the

@@ -17,8 +17,7 @@ public partial class DrawerContentView
         InitializeComponent();
 
         ImageCoverFlow = CoverFlowMain;
-        var dv = new DrawerContentViewModel();
-        this.DataContext = dv;
+        this.DataContext = new DrawerContentViewModel();
     }
 
     /// <summary>
