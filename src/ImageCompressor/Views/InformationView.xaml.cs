@@ -26,7 +26,7 @@ public partial class InformationView
         /// Every navigation replays the slide-in, widening the frame from 0 to 300 over 0.6 seconds
         /// and decelerating in the second half.
         /// </summary>
-        private void MainFrame_OnNavigating(object sender, NavigatingCancelEventArgs e)
+        private void InformationFrame_OnNavigating(object sender, NavigatingCancelEventArgs e)
         {
                 var animation = new DoubleAnimation
                 {
