@@ -46,12 +46,12 @@ public partial class SettingsView
     /// </summary>
     private void AutofolderCheckbox_Checked(object sender, RoutedEventArgs e)
     {
-        _viewModel.AutoFolderCombobox_ToggledCommand.Execute(true);
+        _viewModel.AutoFolderCheckbox_ToggledCommand.Execute(true);
     }
 
     private void AutoFolderCheckbox_Unchecked(object sender, RoutedEventArgs e)
     {
-        _viewModel.AutoFolderCombobox_ToggledCommand.Execute(false);
+        _viewModel.AutoFolderCheckbox_ToggledCommand.Execute(false);
     }
 
     /// <summary>

@@ -52,7 +52,7 @@ internal partial class SettingsViewModel : ObservableObject
     }
 
     [RelayCommand]
-    private static void AutoFolderCombobox_Toggled(bool isOn)
+    private static void AutoFolderCheckbox_Toggled(bool isOn)
     {
         App.Settings.AutoFolder = isOn;
         SettingsManager.SaveSettings(App.Settings);
